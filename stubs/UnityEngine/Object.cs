@@ -223,6 +223,11 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
+        public Component GetComponent(Type type)
+        {
+            return components.FirstOrDefault(type.IsInstanceOfType);
+        }
+
         public static GameObject Find(string name)
         {
             return Engine.ActiveObjects().FirstOrDefault(go => go.name == name);
