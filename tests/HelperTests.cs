@@ -1,0 +1,77 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class HelperTests : FarmTest
+{
+    private class Resized : AdaptationBase
+    {
+        public int count;
+
+        protected override void OnScreenResize()
+        {
+            count++;
+        }
+    }
+
+    [Fact]
+    public void ToastShowsItsTextThenFadesAndGoes()
+    {
+        StartFarm();
+        GameObject.FindGameObjectWithTag("toast").GetComponent<ToastManager>().CreatToast("你好");
+        Assert.Equal("你好", TextOf("toast/text"));
+        Engine.Run(1.5f);
+        Image image = Find("toast/image").GetComponent<Image>();
+        Assert.True(image.color.a < 1 && image.color.a > 0);
+        Engine.Run(0.5f);
+        Assert.Null(Find("toast/toastItem(Clone)"));
+    }
+
+    [Fact]
+    public void ScreenResizeReachesSubscribersUntilTheyAreDestroyed()
+    {
+        StartFarm();
+        Resized resized = new GameObject("panel").AddComponent<Resized>();
+        Do("resize 720 1280");
+        Assert.Equal(1, resized.count);
+        Do("resize 720 1280");
+        Assert.Equal(1, resized.count);
+        Object.Destroy(resized.gameObject);
+        Engine.Frame();
+        Do("resize 1080 1920");
+        Assert.Equal(1, resized.count);
+    }
+
+    [Fact]
+    public void UtilHashesGb2312AndFormatsCountdowns()
+    {
+        Assert.Equal("02785c49a4dc1ce024b51b97c7667be4", UnityUtil.MD5Encrypt("白菜"));
+        Assert.Equal("01:02:05", UnityUtil.getCountdown(3725));
+        Assert.Equal("01:01:01", UnityUtil.getCountdown(90061));
+    }
+
+    [Theory]
+    [InlineData(0, 3, "Seed/nangua_seed")]
+    [InlineData(1, 3, "Seed/caomei_seed")]
+    [InlineData(2, 3, "Seed/BigCoin")]
+    public void FloatCodePicksTheSpriteOfItsType(int type, int id, string sprite)
+    {
+        float_code code = new GameObject("float").AddComponent<float_code>();
+        code.floatImg = code.gameObject.AddComponent<Image>();
+        code.setFloatImage(type, id);
+        Assert.Equal(sprite, code.floatImg.overrideSprite.name);
+    }
+
+    [Theory]
+    [InlineData(1, "Land/landGreed")]
+    [InlineData(2, "Land/landUnLand")]
+    [InlineData(3, "Land/landYellow")]
+    [InlineData(7, "Land/landGreed")]
+    public void LandItemPicksTheSpriteOfItsType(int type, string sprite)
+    {
+        land_item_type land = new GameObject("land").AddComponent<land_item_type>();
+        land.landType = land.gameObject.AddComponent<Image>();
+        land.setLandType(type);
+        Assert.Equal(sprite, land.landType.overrideSprite.name);
+    }
+}
