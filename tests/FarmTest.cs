@@ -47,7 +47,6 @@ public abstract class FarmTest : IDisposable
 
     protected void StartFarm(bool withApp = true)
     {
-        File.Delete(Path.Combine(answers, "prefs.txt"));
         Program.Start(withApp ? answers : null, Path.Combine(answers, "prefs.txt"));
     }
 
