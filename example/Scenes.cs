@@ -66,7 +66,7 @@ public static class Scenes
     // Objects that the scene keeps hidden until a script shows them.
     private static readonly HashSet<string> hidden = new HashSet<string>
     {
-        "ruoyindao", "showPlayWater", "showPlayGetGoods", "redpackListObj", "get_coin", "jiasu", "jiesuodikuai",
+        "ruoyindao", "showPlayWater", "showPlayGetGoods", "redpackListObj", "paiziView", "get_coin", "jiasu", "jiesuodikuai",
         "coin_not_enough", "use_speed_water", "cloud_speed", "seed_not_enough", "seed_not_enough2", "order_success",
         "order_fail", "getGoodsDialog", "orderReceiveDialog", "redPackPlan", "get_box",
     };

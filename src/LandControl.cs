@@ -86,7 +86,7 @@ public class LandControl : MonoBehaviour {
         }
     }
     //接受数据
-    public void updateLand1(LandEntity land){
+    public void updateLand(LandEntity land){
         Debug.Log("111111");
         if (land!=null && land.name.Equals(transform.tag))
         {

@@ -79,7 +79,7 @@ public class NewFruitControl : MonoBehaviour
 
 
     #region 数据更新回调
-    public void DdateError(){
+    public void updateError(){
         Debug.Log("更新土地失败");
         isPlayAnimation = false;
     }

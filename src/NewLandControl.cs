@@ -112,10 +112,34 @@ public class NewLandControl : MonoBehaviour
     }
 
     public void setLandFruitType(int type, bool isShow) {
+        fruitType.overrideSprite = Resources.Load(ResourcesUtil.getRes().getFruitRes(type), typeof(Sprite)) as Sprite;
+        if (isShow)
+        {
+            fruitType.color = new Color(1, 1, 1, 255);
+        }
+        else
+        {
+            fruitType.color = new Color(1, 1, 1, 0);
+        }
     }
 
     public void setFloatCode(int type, int id){
         Debug.Log("setFloatCodeid" + id);
+        if (type == -2)
+        {
+            if (tempFloatCode != null)
+            {
+                Destroy(tempFloatCode);
+                tempFloatCode = null;
+            }
+            return;
+        }
+        if (tempFloatCode == null)
+        {
+            tempFloatCode = Instantiate(floatCodeObj, transform.position, Quaternion.identity);
+            tempFloatCode.transform.SetParent(transform);
+        }
+        tempFloatCode.GetComponent<float_code>().setFloatImage(type, id);
     }
 
     #endregion

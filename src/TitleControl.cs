@@ -148,20 +148,7 @@ public class TitleControl : MonoBehaviour, GameListenerHelper.IHomeListener
         Debug.Log("cloudNum" + home.cloudNum);
         GameObject dialogGame = GameObject.Find("dialog");
         dialogGame.GetComponent<DialogControl>().CloudSpeedNum = home.cloudNum;
-        if (timeControl != null)
-            StopCoroutine(timeControl);
-        coinTime = home.cloudSecond;
-        if (home.cloudSecond > 0)
-        {
-
-            cloudSpeedTimeTv.text = UnityUtil.getCountdown(coinTime);
-            timeBg.gameObject.SetActive(true);
-            timeControl = StartCoroutine(timeConteller());
-        }
-        else
-        {
-            timeBg.gameObject.SetActive(false);
-        }
+        onCloudSecondResult(home.cloudSecond);
 
         if (null != home.imgUrl)
         {
@@ -179,7 +166,20 @@ public class TitleControl : MonoBehaviour, GameListenerHelper.IHomeListener
 
     public void onCloudSecondResult(int cloudSecondNum)
     {
-        
+        if (timeControl != null)
+            StopCoroutine(timeControl);
+        coinTime = cloudSecondNum;
+        if (cloudSecondNum > 0)
+        {
+
+            cloudSpeedTimeTv.text = UnityUtil.getCountdown(coinTime);
+            timeBg.gameObject.SetActive(true);
+            timeControl = StartCoroutine(timeConteller());
+        }
+        else
+        {
+            timeBg.gameObject.SetActive(false);
+        }
     }
 
     public int CloudSpeedTime {

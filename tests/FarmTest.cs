@@ -60,7 +60,7 @@ public abstract class FarmTest : IDisposable
         get { return HostApp.Calls; }
     }
 
-    /// <summary>The object at a path of names, each found anywhere under the one before; active or not.</summary>
+    /// <summary>The object at a path of names, each the nearest of that name under the one before; active or not.</summary>
     protected static GameObject Find(string path)
     {
         GameObject found = null;
@@ -71,10 +71,18 @@ public abstract class FarmTest : IDisposable
         return found;
     }
 
+    /// <summary>The objects under go, nearest first.</summary>
     private static IEnumerable<GameObject> Under(GameObject go)
     {
-        return Enumerable.Range(0, go.transform.childCount).Select(i => go.transform.GetChild(i).gameObject)
-            .SelectMany(child => new[] { child }.Concat(Under(child)));
+        List<GameObject> level = new List<GameObject> { go };
+        while (level.Count > 0)
+        {
+            level = level.SelectMany(parent => Enumerable.Range(0, parent.transform.childCount).Select(i => parent.transform.GetChild(i).gameObject)).ToList();
+            foreach (GameObject child in level)
+            {
+                yield return child;
+            }
+        }
     }
 
     protected static string TextOf(string path)

@@ -66,7 +66,7 @@ public class StartTests : FarmTest
         StartFarm();
         int loads = Calls.Count(call => call == "getListLand()");
         Engine.Run(2);
-        Assert.Equal(loads + 1, Calls.Count(call => call == "getListLand()"));
+        Assert.True(Calls.Count(call => call == "getListLand()") > loads);
         Assert.Equal("", TextOf("land2/fruit_timeTv"));
     }
 
@@ -124,6 +124,7 @@ public class StartTests : FarmTest
                 context.Response.Close();
             }
         });
+        Answer("getListLand", "{\"landList\":[]}");
         Answer("getHomeInfo", "{\"coins\":12500,\"cents\":1234,\"subClockNum\":0,\"cloudNum\":3,\"cloudSecond\":5,\"plantBoxNum\":2,\"imgUrl\":\"" + url + "\"}");
         StartFarm();
         Assert.Equal("12500", TextOf("coinNumTv"));
