@@ -96,6 +96,8 @@ public class GameListenerHelper
 
         void onCloudSpeedSuccess(bool isSuccess, string result)
         {
+            // Before the answer is handled, so the cloud effect can block taps for its 2 s.
+            GameClickControl.GetGameClick().gameClick = true;
             if (isSuccess)
             {
                 StatusEntity status = JsonUtility.FromJson<StatusEntity>(result);
@@ -109,7 +111,6 @@ public class GameListenerHelper
 
                 farmListener.onError(result);
             }
-            GameClickControl.GetGameClick().gameClick = true;
         }
 
 
