@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -73,5 +74,36 @@ public class HelperTests : FarmTest
         land.landType = land.gameObject.AddComponent<Image>();
         land.setLandType(type);
         Assert.Equal(sprite, land.landType.overrideSprite.name);
+    }
+
+    [Fact]
+    public void ItemsPickTheirSprites()
+    {
+        StartFarm();
+        GameObject items = new GameObject("items");
+        items.SetActive(false);
+        OrderList_item orderList = items.AddComponent<OrderList_item>();
+        orderList.orderItemFruit = new[] { new GameObject("fruit").AddComponent<Image>() };
+        WareHouseItem wareHouse = items.AddComponent<WareHouseItem>();
+        wareHouse.itemImg = new GameObject("item").AddComponent<Image>();
+        Float_codeControl floatCode = items.AddComponent<Float_codeControl>();
+        floatCode.spriteCompent = items.AddComponent<SpriteRenderer>();
+        floatCode.Sprites = new[] { Float_codeControl.SeedType.NAN_GUA, Float_codeControl.SeedType.JIASUJI, Float_codeControl.SeedType.JINBI }
+            .Select(type => new Float_codeControl.SeedSprite { seedType = type, seedsprite = new Sprite { name = type.ToString() } }).ToArray();
+        items.SetActive(true);
+        Engine.Frame();
+        Assert.Equal("LandFruit/qiezi_fruit", orderList.orderItemFruit[0].overrideSprite.name);
+        Assert.Equal("LandFruit/luobo_fruit", wareHouse.itemImg.overrideSprite.name);
+        floatCode.setSeedType(3);
+        Assert.Equal("NAN_GUA", floatCode.spriteCompent.sprite.name);
+        floatCode.setJiasujiType();
+        Assert.Equal("JIASUJI", floatCode.spriteCompent.sprite.name);
+        floatCode.setCoinType();
+        Assert.Equal("JINBI", floatCode.spriteCompent.sprite.name);
+
+        GameObject.FindGameObjectWithTag("order_1").GetComponent<Order_item>().setOrderDialogListNum(1, 4, "南瓜");
+        Assert.Equal("南瓜", TextOf("order1/orderNameDialogTv"));
+        Assert.Equal("1/4", TextOf("order1/orderNumDialogTv"));
+        Assert.Equal(0.25f, Find("order1/orderProDialogGreed").GetComponent<Image>().fillAmount);
     }
 }
