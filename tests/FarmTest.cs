@@ -85,6 +85,11 @@ public abstract class FarmTest : IDisposable
         }
     }
 
+    protected static DialogControl Dialog
+    {
+        get { return GameObject.Find("dialog").GetComponent<DialogControl>(); }
+    }
+
     protected static string TextOf(string path)
     {
         return Find(path).GetComponent<Text>().text;

@@ -5,11 +5,6 @@ using Xunit;
 
 public class PanelTests : FarmTest
 {
-    private static DialogControl Dialog
-    {
-        get { return GameObject.Find("dialog").GetComponent<DialogControl>(); }
-    }
-
     private static GameObject WareItemAt(int index)
     {
         return Find("wareGrid").transform.GetChild(index).gameObject;

@@ -50,11 +50,6 @@ public class PlotTests : FarmTest
         Assert.Equal("00:01:29", TextOf("cloudSpeedTimeTv"));
     }
 
-    private static DialogControl Dialog
-    {
-        get { return GameObject.Find("dialog").GetComponent<DialogControl>(); }
-    }
-
     private static int CountOf(string call)
     {
         return Calls.Count(made => made == call);

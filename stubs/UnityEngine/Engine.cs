@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 
@@ -33,7 +34,9 @@ namespace UnityEngine
             public float time;
         }
 
-        static Engine()
+        /// <summary>The runtime's start-up: gb2312 is there for every class of the assembly, as in Unity.</summary>
+        [ModuleInitializer]
+        internal static void StartUp()
         {
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         }
