@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -138,7 +139,7 @@ public class StartTests : FarmTest
         RawImage avatar = Find("TitleView/image").GetComponent<RawImage>();
         for (int i = 0; i < 500 && avatar.texture == null; i++)
         {
-            Task.Delay(10).Wait();
+            Thread.Sleep(10);
             Engine.Frame();
         }
         Assert.Equal(new byte[] { 1, 2, 3 }, ((Texture2D)avatar.texture).data);
