@@ -65,7 +65,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
+            GameObject source = original as GameObject;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject copy = Clone(source, null, map);
             copy.name = source.name + "(Clone)";
@@ -155,11 +155,6 @@ namespace UnityEngine
             this.name = name;
             transform = new Transform { gameObject = this };
             Engine.roots.Add(this);
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public bool activeSelf
