@@ -40,7 +40,13 @@ namespace UnityEngine.UI
         public Sprite sprite;
         public Sprite overrideSprite;
         public Color color = Color.white;
-        public float fillAmount = 1;
+        private float fill = 1;
+
+        public float fillAmount
+        {
+            get { return fill; }
+            set { fill = System.Math.Clamp(value, 0f, 1f); }
+        }
 
         public void SetNativeSize()
         {
