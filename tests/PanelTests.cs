@@ -171,8 +171,9 @@ public class PanelTests : FarmTest
     {
         StartFarm();
         output.GetStringBuilder().Clear();
+        Calls.Clear();
         Do("click " + tap);
-        Assert.Equal(call, Calls.Last());
+        Assert.Contains(call, Calls);
         Assert.Contains("audio: sound btnClickAudio", output.ToString());
     }
 

@@ -45,9 +45,10 @@ public class StartTests : FarmTest
         Assert.Equal(255, SpriteOf("land1/fruitTypeObj").color.a);
         Assert.Equal("JINBI", SpriteOf("land1/floatCodeSpriteCompent").sprite.name);
         Assert.Equal("JIA_SU_JI", SpriteOf("land2/floatCodeSpriteCompent").sprite.name);
+        Assert.Equal("01:02:05", TextOf("land2/fruit_timeTv"));
+        // The ripe plot reloads the list after 1 s, which starts the countdown again.
+        Engine.Run(2);
         Assert.Equal("01:02:04", TextOf("land2/fruit_timeTv"));
-        Engine.Run(1);
-        Assert.Equal("01:02:03", TextOf("land2/fruit_timeTv"));
         Assert.Equal("LAND_GOLD", SpriteOf("land3/landTypeObj").sprite.name);
         Assert.Equal(0, SpriteOf("land3/fruitTypeObj").color.a);
         Assert.Equal("NAN_GUA", SpriteOf("land3/floatCodeSpriteCompent").sprite.name);
@@ -66,7 +67,8 @@ public class StartTests : FarmTest
         Answer("getListLand", "{\"landList\":[{\"id\":2,\"name\":\"番茄\",\"status\":2,\"countDownSecond\":2}]}");
         StartFarm();
         int loads = Calls.Count(call => call == "getListLand()");
-        Engine.Run(2);
+        Answer("getListLand", "{\"landList\":[{\"id\":2,\"name\":\"番茄\",\"status\":3}]}");
+        Engine.Run(3);
         Assert.True(Calls.Count(call => call == "getListLand()") > loads);
         Assert.Equal("", TextOf("land2/fruit_timeTv"));
     }
@@ -135,7 +137,7 @@ public class StartTests : FarmTest
         Assert.Equal("2次", TextOf("redPackNumOBJ/textNumTv"));
         Assert.Equal(3, GameObject.Find("dialog").GetComponent<DialogControl>().CloudSpeedNum);
         Assert.True(Shown("TitleView/timeBg"));
-        Assert.Equal("00:00:04", TextOf("cloudSpeedTimeTv"));
+        Assert.Equal("00:00:05", TextOf("cloudSpeedTimeTv"));
         RawImage avatar = Find("TitleView/image").GetComponent<RawImage>();
         for (int i = 0; i < 500 && avatar.texture == null; i++)
         {

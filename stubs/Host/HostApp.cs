@@ -1,6 +1,8 @@
 // Stand-in for the Android app that hosts the game and its game server: it makes up nothing.
-// A call that hands a listener is answered at once from <call>.json in the answers folder, with
-// (true, text); else with (false, text of <call>.error) or (false, "no answer for <call>").
+// A call that hands a listener is answered from <call>.json in the answers folder, read at the
+// call, with (true, text); else with (false, text of <call>.error) or (false, "no answer for <call>").
+// As on a phone, the answer comes after Call has returned: it is posted to the main thread and
+// handled at the start of the next frame.
 // Every call is printed as "host: <call>(<args>)" and kept in Calls.
 using System;
 using System.Collections.Generic;
@@ -60,14 +62,17 @@ namespace Host
             bool success = File.Exists(file + ".json");
             string text = success ? File.ReadAllText(file + ".json").Trim()
                 : File.Exists(file + ".error") ? File.ReadAllText(file + ".error").Trim() : "no answer for " + methodName;
-            try
+            Engine.mainThread.Post(state =>
             {
-                listener.Invoke(callbacks[methodName], new object[] { success, text });
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine("host: the listener of " + methodName + " threw " + e);
-            }
+                try
+                {
+                    listener.Invoke(callbacks[methodName], new object[] { success, text });
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("host: the listener of " + methodName + " threw " + e);
+                }
+            }, null);
         }
     }
 }

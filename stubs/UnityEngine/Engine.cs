@@ -1,9 +1,11 @@
 // Stand-in for the Unity engine's player loop: lifecycle messages (Awake, OnEnable, Start,
-// Update, OnGUI, OnDisable, OnDestroy), coroutines, Invoke and end-of-frame Destroy, on game time
-// that advances one fixed frame at a time. Engine.Run is the stand-in's own call for the example
-// and the tests; nothing here is the engine itself.
+// Update, OnGUI, OnDisable, OnDestroy), coroutines, Invoke, end-of-frame Destroy and the main
+// thread's SynchronizationContext, on game time that advances one fixed frame at a time.
+// Engine.Run is the stand-in's own call for the example and the tests; nothing here is the
+// engine itself.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -24,7 +26,7 @@ namespace UnityEngine
         internal static int frameCount;
         internal static bool building;
 
-        private static readonly SynchronizationContext mainThread = new SynchronizationContext();
+        internal static readonly MainThreadContext mainThread = new MainThreadContext();
         private static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
         internal class Invocation
@@ -54,6 +56,7 @@ namespace UnityEngine
         {
             EnterMainThread();
             frameCount++;
+            mainThread.RunPosted();
             SceneManagement.SceneManager.Advance();
             List<MonoBehaviour> behaviours = LiveBehaviours();
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
@@ -209,26 +212,36 @@ namespace UnityEngine
             removed.destroyed = true;
         }
 
-        /// <summary>
-        /// Calls a script's method by name, as Unity's messages do: private methods too, with the
-        /// one argument when the method takes one. Returns whether a method was found; an
-        /// exception is logged, not thrown.
-        /// </summary>
+        /// <summary>Calls a script's method by name, as Unity's messages do, with the one argument when the method takes one.</summary>
         internal static bool Call(MonoBehaviour behaviour, string methodName, object argument, bool hasArgument)
         {
-            MethodInfo method = hasArgument ? Find(behaviour.GetType(), methodName, 1) : null;
-            method = method ?? Find(behaviour.GetType(), methodName, 0);
+            return (hasArgument && Call(behaviour, methodName, argument)) || Call(behaviour, methodName);
+        }
+
+        /// <summary>
+        /// Calls a script's method that takes these arguments by name, as Unity's messages and a
+        /// Button's call do: private methods too. Returns whether a method was found; an exception
+        /// is logged, not thrown, and so is an argument that the method can't take.
+        /// </summary>
+        public static bool Call(MonoBehaviour behaviour, string methodName, params object[] arguments)
+        {
+            MethodInfo method = Find(behaviour.GetType(), methodName, arguments.Length);
             if (method == null)
             {
                 return false;
             }
             try
             {
-                method.Invoke(behaviour, method.GetParameters().Length == 1 ? new[] { argument } : null);
+                method.Invoke(behaviour, arguments);
             }
             catch (TargetInvocationException e)
             {
                 Debug.Log(e.InnerException);
+            }
+            catch (ArgumentException)
+            {
+                Debug.Log("Failed to call " + behaviour.GetType().Name + "." + methodName + " with (" + string.Join(", ", arguments) + "): the method takes ("
+                    + string.Join(", ", method.GetParameters().Select(p => p.ParameterType.Name)) + ")");
             }
             return true;
         }
@@ -245,6 +258,35 @@ namespace UnityEngine
                 methods[(type, methodName, parameters)] = found;
             }
             return found;
+        }
+    }
+
+    /// <summary>The main thread's context, as Unity's: what is posted to it runs at the start of the next frame.</summary>
+    internal sealed class MainThreadContext : SynchronizationContext
+    {
+        private readonly ConcurrentQueue<(SendOrPostCallback, object)> posted = new ConcurrentQueue<(SendOrPostCallback, object)>();
+
+        public override void Post(SendOrPostCallback callback, object state)
+        {
+            posted.Enqueue((callback, state));
+        }
+
+        public override void Send(SendOrPostCallback callback, object state)
+        {
+            callback(state);
+        }
+
+        public override SynchronizationContext CreateCopy()
+        {
+            return this;
+        }
+
+        internal void RunPosted()
+        {
+            for (int count = posted.Count; count > 0 && posted.TryDequeue(out (SendOrPostCallback callback, object state) item); count--)
+            {
+                item.callback(item.state);
+            }
         }
     }
 
