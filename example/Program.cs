@@ -41,38 +41,45 @@ public static class Program
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         switch (words.FirstOrDefault())
         {
-            case "click":
-                GameObject target = GameObject.Find(words[1]);
-                if (target == null)
-                {
-                    Console.WriteLine("no active object " + words[1]);
-                }
-                else if (words.Length > 3)
-                {
-                    target.SendMessage(words[2], int.TryParse(words[3], out int number) ? number : (object)words[3]);
-                }
-                else
-                {
-                    target.SendMessage(words[2]);
-                }
+            case "click" when words.Length > 2:
+                Click(words[1], words[2], words.Skip(3).Select(word => int.TryParse(word, out int number) ? number : (object)word).ToArray());
                 Engine.Frame();
                 break;
-            case "wait":
-                Engine.Run(float.Parse(words[1]));
+            case "wait" when words.Length == 2 && float.TryParse(words[1], out float seconds):
+                Engine.Run(seconds);
                 break;
-            case "show":
+            case "show" when words.Length == 2:
                 GameObject shown = FindAny(words[1]);
                 Console.Write(shown == null ? "no object " + words[1] + "\n" : Show(shown, ""));
                 break;
-            case "resize":
-                Screen.SetResolution(int.Parse(words[1]), int.Parse(words[2]), false);
+            case "resize" when words.Length == 3 && int.TryParse(words[1], out int width) && int.TryParse(words[2], out int height):
+                Screen.SetResolution(width, height, false);
                 Engine.Frame();
                 break;
             case null:
                 break;
             default:
-                Console.WriteLine("commands: click <object> <method> [arg], wait <seconds>, show <object>, resize <w> <h>, quit");
+                Console.WriteLine("cannot carry out \"" + line.Trim() + "\"; commands: click <object> [<Component>.]<method> [args...], wait <seconds>, show <object>, resize <w> <h>, quit");
                 break;
+        }
+    }
+
+    /// <summary>
+    /// What a tapped Button does: calls the method on one component of the active object, the
+    /// named one, else the first that has a method of that name taking that many arguments.
+    /// </summary>
+    private static void Click(string name, string call, object[] arguments)
+    {
+        GameObject target = GameObject.Find(name);
+        string[] parts = call.Split('.');
+        if (target == null)
+        {
+            Console.WriteLine("no active object " + name);
+        }
+        else if (!target.GetComponents<MonoBehaviour>().Where(behaviour => parts.Length == 1 || behaviour.GetType().Name == parts[0])
+            .Any(behaviour => Engine.Call(behaviour, parts.Last(), arguments)))
+        {
+            Console.WriteLine("no component of " + name + " has " + call + " taking " + arguments.Length + " argument(s)");
         }
     }
 

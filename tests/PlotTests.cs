@@ -58,12 +58,16 @@ public class PlotTests : FarmTest
     [Fact]
     public void TapHarvestsARipePlot()
     {
+        Answer("getGuide", "{\"status\":0}");
         Answer("getUnlockLand", "{\"id\":1,\"status\":1,\"type\":3,\"needCoin\":120}");
         StartFarm();
         int orders = CountOf("getOrderData()");
         Do("click land1 onClickLanType");
+        Assert.Equal(1, Calls.Count(call => call.StartsWith("getUnlockLand")));
         Assert.Contains("getUnlockLand(1, 3)", Calls);
         Assert.True(Shown("land1/showPlayGetGoods"));
+        Assert.False(Shown("RedPackList"));
+        Assert.DoesNotContain("onGetRedPackList()", Calls);
         Engine.Frame();
         Assert.Equal("1", TextOf("land1/showPlayGetGoods/getGoodsNum"));
         Assert.Equal("120", TextOf("land1/showPlayGetGoods/getCoinNum"));
@@ -71,6 +75,8 @@ public class PlotTests : FarmTest
         Engine.Run(1.5f);
         Assert.False(Shown("land1/showPlayGetGoods"));
         Assert.True(CountOf("getOrderData()") > orders);
+        Do("click Form_land closeRuoYindao");
+        Assert.True(Shown("RedPackList"));
     }
 
     [Fact]
@@ -125,7 +131,7 @@ public class PlotTests : FarmTest
         StartFarm();
         int homes = CountOf("getHomeInfo()");
         Do("click land2 onClickLanType");
-        Assert.Contains("getUseAccelerators(2)", Calls);
+        Assert.Equal(1, CountOf("getUseAccelerators(2)"));
         Assert.True(CountOf("getHomeInfo()") > homes);
         Assert.True(Shown("land2/showPlayWater"));
         Assert.NotNull(Find("land2/acceleratedWaterParentObj/acceleratedWaterObj(Clone)"));
@@ -154,6 +160,11 @@ public class PlotTests : FarmTest
         Assert.True(Shown("jiasu"));
         Assert.Equal("+3", TextOf("jiasuGetNumtv"));
         Assert.Equal("每天晚上0点重置视频次数(剩余2次)", TextOf("jiasuNumTv"));
+        Dialog.closeGetJiasu();
+
+        Do("click dialog showUseSpeedWater 0");
+        Do("click Form_land onClickUseAcceleratedWater");
+        Assert.True(Shown("dialogRoot") && Shown("jiasu") && !Shown("use_speed_water"));
     }
 
     [Fact]
@@ -212,10 +223,13 @@ public class PlotTests : FarmTest
         Answer("getCloudSpeed", "{\"status\":1,\"num\":2,\"cloudSecond\":90}");
         Answer("checkCloud", "{\"status\":0}");
         StartFarm();
+        // The ripe plot's reload of the list and the header, before the tap.
+        Engine.Run(1);
         Do("click dialog showCloudSpeedDialog");
         Assert.True(Shown("cloud_speed"));
         Assert.Equal("每天晚上0点重置视频次数(剩余3次)", TextOf("cloudSpeedNumTv"));
         Do("click Form_land onClickCloudSpeed");
+        Engine.Frame();
         Assert.False(Shown("cloud_speed"));
         Assert.Equal(2, Dialog.CloudSpeedNum);
         Assert.NotNull(Find("cloudSpeedImgBtn/cloudSpeedAnim(Clone)"));
