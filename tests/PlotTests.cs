@@ -229,7 +229,6 @@ public class PlotTests : FarmTest
         Assert.True(Shown("cloud_speed"));
         Assert.Equal("每天晚上0点重置视频次数(剩余3次)", TextOf("cloudSpeedNumTv"));
         Do("click Form_land onClickCloudSpeed");
-        Engine.Frame();
         Assert.False(Shown("cloud_speed"));
         Assert.Equal(2, Dialog.CloudSpeedNum);
         Assert.NotNull(Find("cloudSpeedImgBtn/cloudSpeedAnim(Clone)"));
