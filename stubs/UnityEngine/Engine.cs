@@ -62,11 +62,11 @@ namespace UnityEngine
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;
-                Call(behaviour, "Start", null, false);
+                Call(behaviour, "Start");
             }
             foreach (MonoBehaviour behaviour in behaviours.Where(b => b.live && b.enabled))
             {
-                Call(behaviour, "Update", null, false);
+                Call(behaviour, "Update");
             }
             foreach (Coroutine coroutine in coroutines.ToList())
             {
@@ -81,12 +81,12 @@ namespace UnityEngine
                 invokes.Remove(invocation);
                 if (invocation.owner != null)
                 {
-                    Call(invocation.owner, invocation.methodName, null, false);
+                    Call(invocation.owner, invocation.methodName);
                 }
             }
             foreach (MonoBehaviour behaviour in LiveBehaviours())
             {
-                Call(behaviour, "OnGUI", null, false);
+                Call(behaviour, "OnGUI");
             }
             while (destroyQueue.Count > 0)
             {
@@ -128,12 +128,12 @@ namespace UnityEngine
                 if (!behaviour.awoken)
                 {
                     behaviour.awoken = true;
-                    Call(behaviour, "Awake", null, false);
+                    Call(behaviour, "Awake");
                 }
                 if (!behaviour.live && go.activeInHierarchy && !behaviour.destroyed)
                 {
                     behaviour.live = true;
-                    Call(behaviour, "OnEnable", null, false);
+                    Call(behaviour, "OnEnable");
                 }
             }
             foreach (Transform child in go.transform.children.ToList())
@@ -154,7 +154,7 @@ namespace UnityEngine
                 if (behaviour.live)
                 {
                     behaviour.live = false;
-                    Call(behaviour, "OnDisable", null, false);
+                    Call(behaviour, "OnDisable");
                 }
             }
             foreach (Transform child in go.transform.children.ToList())
@@ -201,21 +201,15 @@ namespace UnityEngine
                 if (behaviour.live)
                 {
                     behaviour.live = false;
-                    Call(behaviour, "OnDisable", null, false);
+                    Call(behaviour, "OnDisable");
                 }
                 if (behaviour.awoken)
                 {
-                    Call(behaviour, "OnDestroy", null, false);
+                    Call(behaviour, "OnDestroy");
                 }
             }
             removed.gameObject.components.Remove(removed);
             removed.destroyed = true;
-        }
-
-        /// <summary>Calls a script's method by name, as Unity's messages do, with the one argument when the method takes one.</summary>
-        internal static bool Call(MonoBehaviour behaviour, string methodName, object argument, bool hasArgument)
-        {
-            return (hasArgument && Call(behaviour, methodName, argument)) || Call(behaviour, methodName);
         }
 
         /// <summary>

@@ -243,7 +243,7 @@ namespace UnityEngine
             bool received = false;
             foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
             {
-                received |= Engine.Call(behaviour, methodName, value, true);
+                received |= Engine.Call(behaviour, methodName, value) || Engine.Call(behaviour, methodName);
             }
             if (!received && options == SendMessageOptions.RequireReceiver)
             {
