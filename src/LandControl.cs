@@ -93,6 +93,10 @@ public class LandControl : MonoBehaviour {
             fruit_id = land.id;
             if(lanStatus == land.status)
             {
+                if (land.status == 2)
+                {
+                    setFruitTime(land.countDownSecond);
+                }
                 return;
             }
             lanStatus = land.status;

@@ -136,10 +136,13 @@ public class PlotTests : FarmTest
         Assert.True(Shown("land2/showPlayWater"));
         Assert.NotNull(Find("land2/acceleratedWaterParentObj/acceleratedWaterObj(Clone)"));
         int loads = CountOf("getListLand()");
+        Answer("getListLand", "{\"landList\":[{\"id\":2,\"name\":\"番茄\",\"status\":2,\"countDownSecond\":100}]}");
         Engine.Run(1.5f);
         Assert.False(Shown("land2/showPlayWater"));
         Assert.Equal("-5<color=#FFFFFF>分钟</color>", TextOf("land2/flyClock(Clone)/timeTv"));
         Assert.True(CountOf("getListLand()") > loads);
+        Engine.Run(2);
+        Assert.StartsWith("00:01:", TextOf("land2/fruit_timeTv"));
     }
 
     [Fact]
