@@ -70,7 +70,10 @@ public class GameListenerHelper
             }
             else
             {
-                titleListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    titleListener.onError(result);
+                }, null);
             }
 
             GameClickControl.GetGameClick().gameClick = true;
@@ -88,7 +91,10 @@ public class GameListenerHelper
             }
             else
             {
-                farmListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    farmListener.onError(result);
+                }, null);
             }
             GameClickControl.GetGameClick().gameClick = true;
         }
@@ -109,7 +115,10 @@ public class GameListenerHelper
             else
             {
 
-                farmListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    farmListener.onError(result);
+                }, null);
             }
         }
 
@@ -128,7 +137,10 @@ public class GameListenerHelper
             }
             else
             {
-                farmListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    farmListener.onError(result);
+                }, null);
             }
             GameClickControl.GetGameClick().gameClick = true;
         }
@@ -146,7 +158,10 @@ public class GameListenerHelper
             }
             else
             {
-                farmListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    farmListener.onError(result);
+                }, null);
             }
             GameClickControl.GetGameClick().gameClick = true;
         }
@@ -164,7 +179,10 @@ public class GameListenerHelper
             }
             else
             {
-                farmListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    farmListener.onError(result);
+                }, null);
             }
             GameClickControl.GetGameClick().gameClick = true;
         }
@@ -182,7 +200,10 @@ public class GameListenerHelper
             }
             else
             {
-                farmListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    farmListener.onError(result);
+                }, null);
             }
             GameClickControl.GetGameClick().gameClick = true;
         }
@@ -253,7 +274,10 @@ public class GameListenerHelper
             }
             else
             {
-                farmListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    farmListener.onError(result);
+                }, null);
             }
             GameClickControl.GetGameClick().gameClick = true;
         }
@@ -271,7 +295,10 @@ public class GameListenerHelper
             }
             else
             {
-                farmListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    farmListener.onError(result);
+                }, null);
             }
             GameClickControl.GetGameClick().gameClick = true;
         }
@@ -305,7 +332,10 @@ public class GameListenerHelper
             }
             else
             {
-                dialogListener.onError(result);
+                mainThreadSynContext.Send(delegate (System.Object ss)
+                {
+                    dialogListener.onError(result);
+                }, null);
             }
         }
 
