@@ -87,8 +87,10 @@ public class DialogControl : MonoBehaviour, GameListenerHelper.IDialogListener
         //订单完成红包收取
         showOrderReceiveDialog(-1);
         // This warm-up also calls getHomeInfo, so a TitleView object must already exist when Awake
-        // runs.
-        closeOrderReceiveDailog();
+        // runs. It is hidden without closeOrderReceiveDailog, which reports a click the player
+        // never made.
+        dialog.SetActive(false);
+        orderReceiveDialog.SetActive(false);
     }
 
     public void showRedPackPlan()
@@ -347,8 +349,7 @@ public class DialogControl : MonoBehaviour, GameListenerHelper.IDialogListener
         orderReceiveDialog.SetActive(false);
         //友盟埋点
         GameObject.Find("GameManager").GetComponent<UnityToAndroid>().onEventUtil("click_withdraw_redPack_" + tempOrderLevel, "获得红包" + tempOrderLevel + "级");
-        // Fires for every close, including the startup one, which uses the default level 0 and so
-        // never opens withdrawal.
+        // Only a level-1 order's close opens withdrawal.
         if (tempOrderLevel == 1)
         {
             GameObject.Find("GameManager").GetComponent<UnityToAndroid>().onClickWithDraw(1);
