@@ -52,6 +52,8 @@ public class RedPackControl : MonoBehaviour, GameListenerHelper.IRedPackListener
             isUpdate = false;
             if (redPackNum > 0)
             {
+                if (null != fruitTimeControl)
+                    StopCoroutine(fruitTimeControl);
                 redPackTimeTv.text = "";
                 redpackNumImg.SetActive(true);
                 redPackNumTv.text = redPackNum + "";
@@ -129,7 +131,7 @@ public class RedPackControl : MonoBehaviour, GameListenerHelper.IRedPackListener
 
     public void onRedPackListResult(LandEntity[] redPackList) {
         redPack = redPackList;
-        minTime = 100000;
+        minTime = redPackList.Length > 0 ? redPackList[0].countDownSecond : 0;
         redPackNum = 0;
         Debug.Log(redPackList.Length);
         for (int i = 0; i < redPack.Length; i++)
