@@ -269,7 +269,7 @@ public class FarmControl : MonoBehaviour, GameListenerHelper.IFarmListener
     }
     public void onInitFarmResult(LandEntity[] landList)//初始化成功
     {
-        Debug.Log("onInitFarmResult" + landList.Length);
+        Debug.Log("onInitFarmResult" + landList?.Length);
         if (landList != null)
         {
             if (landList.Length != 0)

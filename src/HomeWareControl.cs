@@ -62,8 +62,8 @@ public class HomeWareControl : MonoBehaviour, GameListenerHelper.IHomeWareListen
     {
         if (isUpdateSuccess)
         {
-            updateWareHouseList(tempWareList);
             isUpdateSuccess = false;
+            updateWareHouseList(tempWareList);
         }
     }
 

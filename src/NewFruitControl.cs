@@ -243,7 +243,7 @@ public class NewFruitControl : MonoBehaviour
         }
         else
         {
-            timeSpriteCompent.color = new Color(1, 1, 1, 180);
+            timeSpriteCompent.color = new Color(1, 1, 1, 180 / 255f);
             fruit_timeTv.text = UnityUtil.getCountdown(second);
             fruitTimeControl = StartCoroutine(fruitCountDown(second));
         }
