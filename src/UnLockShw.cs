@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-// Token: 0x0200002B RID: 43
 public class UnLockShw : MonoBehaviour
 {
-	// Token: 0x060000FA RID: 250 RVA: 0x0000C5E4 File Offset: 0x0000A7E4
 	private void Awake()
 	{
 		// Builds the lookup from the inspector list. For a duplicated seedType, the first entry
@@ -22,7 +20,6 @@ public class UnLockShw : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060000FB RID: 251 RVA: 0x0000C654 File Offset: 0x0000A854
 	private void Update()
 	{
 		// setSeedTypeData only records the id. The sprite and text are updated here on the next
@@ -34,14 +31,12 @@ public class UnLockShw : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060000FC RID: 252 RVA: 0x0000C672 File Offset: 0x0000A872
 	public void setSeedTypeData(int id)
 	{
 		this.goodsId = id;
 		this.isSuccess = true;
 	}
 
-	// Token: 0x060000FD RID: 253 RVA: 0x0000C684 File Offset: 0x0000A884
 	public void setSeedType(int id)
 	{
 		UnLockShw.SeedType seedType;
@@ -89,28 +84,20 @@ public class UnLockShw : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0400006B RID: 107
 	public UnLockShw.SeedSprite[] Sprites;
 
-	// Token: 0x0400006C RID: 108
 	public Dictionary<UnLockShw.SeedType, Sprite> ColorDic;
 
-	// Token: 0x0400006D RID: 109
 	public UnLockShw.SeedType Spriteflower;
 
-	// Token: 0x0400006E RID: 110
 	public SpriteRenderer spriteCompent;
 
-	// Token: 0x0400006F RID: 111
 	public Text unLockDesc;
 
-	// Token: 0x04000070 RID: 112
 	public int goodsId;
 
-	// Token: 0x04000071 RID: 113
 	public bool isSuccess;
 
-	// Token: 0x04000072 RID: 114
 	private string[] goodsName = new string[]
 	{
 		"白菜",
@@ -124,37 +111,24 @@ public class UnLockShw : MonoBehaviour
 		"草莓"
 	};
 
-	// Token: 0x0200002C RID: 44
 	public enum SeedType
 	{
-		// Token: 0x04000074 RID: 116
 		BAI_CAI,
-		// Token: 0x04000075 RID: 117
 		FAN_QIE,
-		// Token: 0x04000076 RID: 118
 		NAN_GUA,
-		// Token: 0x04000077 RID: 119
 		LUO_BO,
-		// Token: 0x04000078 RID: 120
 		YU_MI,
-		// Token: 0x04000079 RID: 121
 		QIE_ZI,
-		// Token: 0x0400007A RID: 122
 		XI_GUA,
-		// Token: 0x0400007B RID: 123
 		PU_TAO,
-		// Token: 0x0400007C RID: 124
 		CAO_MEI
 	}
 
-	// Token: 0x0200002D RID: 45
 	[Serializable]
 	public struct SeedSprite
 	{
-		// Token: 0x0400007D RID: 125
 		public UnLockShw.SeedType seedType;
 
-		// Token: 0x0400007E RID: 126
 		public Sprite seedsprite;
 	}
 }

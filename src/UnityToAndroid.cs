@@ -8,10 +8,8 @@ using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
 
-// Token: 0x02000019 RID: 25
 public class UnityToAndroid : MonoBehaviour
 {
-	// Token: 0x06000095 RID: 149 RVA: 0x00008E70 File Offset: 0x00007070
 	private void Awake()
 	{
 		// Every handler below reaches the host app through mainActivity, so this lookup must run
@@ -21,7 +19,6 @@ public class UnityToAndroid : MonoBehaviour
 		this.mainActivity = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
 	}
 
-	// Token: 0x06000096 RID: 150 RVA: 0x00008E9B File Offset: 0x0000709B
 	private void Start()
 	{
 		// -1 is SleepTimeout.NeverSleep, so the screen stays on for as long as the game runs.
@@ -29,7 +26,6 @@ public class UnityToAndroid : MonoBehaviour
 		this.guideOverPlayPlyBox();
 	}
 
-	// Token: 0x06000097 RID: 151 RVA: 0x00008EAE File Offset: 0x000070AE
 	public void guideOverPlayPlyBox()
 	{
 		// The flying chest starts cycling only after "isFirstPlant" has been stored as nonzero.
@@ -40,7 +36,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06000098 RID: 152 RVA: 0x00008ECC File Offset: 0x000070CC
 	public void onclickHeadImg()
 	{
 		try
@@ -57,7 +52,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06000099 RID: 153 RVA: 0x00008F30 File Offset: 0x00007130
 	public void onClickGotoXiaoMan()
 	{
 		try
@@ -71,7 +65,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600009A RID: 154 RVA: 0x00008F94 File Offset: 0x00007194
 	public void onClickWithDraw(int type)
 	{
 		try
@@ -89,7 +82,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600009B RID: 155 RVA: 0x00008FF8 File Offset: 0x000071F8
 	public void onClickRanklist()
 	{
 		try
@@ -103,7 +95,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600009C RID: 156 RVA: 0x0000905C File Offset: 0x0000725C
 	public void onClickEveryDayWelfare()
 	{
 		try
@@ -117,7 +108,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600009D RID: 157 RVA: 0x000090C0 File Offset: 0x000072C0
 	public void onClickClockInMakeMoney()
 	{
 		try
@@ -131,7 +121,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600009E RID: 158 RVA: 0x00009124 File Offset: 0x00007324
 	public void onClickCashExchange()
 	{
 		// This runs outside the try, so a failure here stops the handler before the sound and the
@@ -148,7 +137,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600009F RID: 159 RVA: 0x000091A0 File Offset: 0x000073A0
 	public void onClickShowOrderList()
 	{
 		try
@@ -162,7 +150,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060000A0 RID: 160 RVA: 0x00009204 File Offset: 0x00007404
 	public void onClickLuckyTurntable()
 	{
 		try
@@ -176,7 +163,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060000A1 RID: 161 RVA: 0x00009268 File Offset: 0x00007468
 	public void onClickGetSpeedWater()
 	{
 		try
@@ -190,7 +176,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060000A2 RID: 162 RVA: 0x000092CC File Offset: 0x000074CC
 	public void onClickGetCoin()
 	{
 		try
@@ -204,7 +189,6 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060000A3 RID: 163 RVA: 0x00009330 File Offset: 0x00007530
 	public void openFlyBox()
 	{
 		GameObject.Find("Music_Background").GetComponent<MusicPlayerControl>().playBtnAudio();
@@ -214,7 +198,6 @@ public class UnityToAndroid : MonoBehaviour
 		GameObject.Find("dialog").GetComponent<DialogControl>().showGetBox();
 	}
 
-	// Token: 0x060000A4 RID: 164 RVA: 0x00009358 File Offset: 0x00007558
 	public void onclickAdFlyBox()
 	{
 		GameObject.Find("Music_Background").GetComponent<MusicPlayerControl>().playBtnAudio();
@@ -239,7 +222,6 @@ public class UnityToAndroid : MonoBehaviour
 		MemoryCString.showAsToast("今日次数已用完，明天再来吧～", null);
 	}
 
-	// Token: 0x060000A5 RID: 165 RVA: 0x0000941A File Offset: 0x0000761A
 	public void onClickAdRedPackPlan()
 	{
 		GameObject.Find("Music_Background").GetComponent<MusicPlayerControl>().playBtnAudio();
@@ -254,14 +236,12 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060000A6 RID: 166 RVA: 0x00009466 File Offset: 0x00007666
 	private void playFly()
 	{
 		// The handle is kept so stopflyBox can cancel a flight that is in progress.
 		this.flyPlay = base.StartCoroutine(this.flyBox());
 	}
 
-	// Token: 0x060000A7 RID: 167 RVA: 0x0000947C File Offset: 0x0000767C
 	public IEnumerator flyBox()
 	{
 		Animator component = GameObject.Find("fly_box").GetComponent<Animator>();
@@ -276,7 +256,6 @@ public class UnityToAndroid : MonoBehaviour
 		yield break;
 	}
 
-	// Token: 0x060000A8 RID: 168 RVA: 0x00009484 File Offset: 0x00007684
 	public void stopflyBox()
 	{
 		// Cancelling first means a flight that is cut short does not call stopflyBox again when
@@ -293,7 +272,6 @@ public class UnityToAndroid : MonoBehaviour
 		base.Invoke("playFly", 3f);
 	}
 
-	// Token: 0x060000A9 RID: 169 RVA: 0x000094E4 File Offset: 0x000076E4
 	public void onEventUtil(string key, string value)
 	{
 		try
@@ -312,15 +290,11 @@ public class UnityToAndroid : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04000037 RID: 55
 	private AndroidJavaObject mainActivity;
 
-	// Token: 0x04000038 RID: 56
 	public AnimationClip startFlyBoxAnimation;
 
-	// Token: 0x04000039 RID: 57
 	public AnimationClip stopFlyBoxAnimation;
 
-	// Token: 0x0400003A RID: 58
 	private Coroutine flyPlay;
 }

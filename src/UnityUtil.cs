@@ -2,10 +2,8 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-// Token: 0x02000052 RID: 82
 public class UnityUtil
 {
-	// Token: 0x06000420 RID: 1056 RVA: 0x000134F0 File Offset: 0x000116F0
 	public static string MD5Encrypt(string str)
 	{
 		// Hashes the gb2312 bytes of str, so a matching hash elsewhere needs the same encoding.
@@ -19,7 +17,6 @@ public class UnityUtil
 		return stringBuilder.ToString();
 	}
 
-	// Token: 0x06000421 RID: 1057 RVA: 0x00013548 File Offset: 0x00011748
 	public static string getCountdown(int s)
 	{
 		// s is in seconds. Each field is padded to two digits: 3725 gives "01:02:05". Days are

@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// Token: 0x0200002E RID: 46
 public class WareHouseItem : MonoBehaviour
 {
-	// Token: 0x060000FF RID: 255 RVA: 0x0000C70B File Offset: 0x0000A90B
 	private void Start()
 	{
 		// Always shows fruit index 3, "LandFruit/luobo_fruit", whatever the item is.
@@ -13,6 +11,5 @@ public class WareHouseItem : MonoBehaviour
 		this.itemImg.color = new Color(1f, 1f, 1f, 255f);
 	}
 
-	// Token: 0x0400007F RID: 127
 	public Image itemImg;
 }
