@@ -477,11 +477,11 @@ public class FarmControl : MonoBehaviour, GameListenerHelper.IFarmListener
         getLandList();
     }
 
-    private void OnApplicationPause(bool focus)
+    private void OnApplicationPause(bool pauseStatus)
     {
         // true means the app went to the background, so getLandList pauses until it returns.
-        isBackGround = focus;
-        if (focus)
+        isBackGround = pauseStatus;
+        if (pauseStatus)
         {
             Debug.Log("进入后台");
         }

@@ -388,10 +388,10 @@ public class NewFruitControl : MonoBehaviour
             //展示加速剂
             if (jiasujiTimeSecend > 0) {
                 Vector3 v = new Vector3(0,0,-20);
-                GameObject ss = Instantiate(flyClock,v,Quaternion.identity) as GameObject;
-                ss.transform.SetParent(transform);
-                ss.transform.localPosition = v;
-                ss.GetComponent<Clock_Fly>().startMove(jiasujiTimeSecend);
+                GameObject clock = Instantiate(flyClock,v,Quaternion.identity) as GameObject;
+                clock.transform.SetParent(transform);
+                clock.transform.localPosition = v;
+                clock.GetComponent<Clock_Fly>().startMove(jiasujiTimeSecend);
             }
         }
         else
@@ -402,10 +402,10 @@ public class NewFruitControl : MonoBehaviour
                 if (cloudTimeSecend > 0)
                 {
                     Vector3 v = new Vector3(0, 0, -20);
-                    GameObject ss = Instantiate(flyClock, v, Quaternion.identity) as GameObject;
-                    ss.transform.SetParent(transform);
-                    ss.transform.localPosition = v;
-                    ss.GetComponent<Clock_Fly>().startMove(cloudTimeSecend);
+                    GameObject clock = Instantiate(flyClock, v, Quaternion.identity) as GameObject;
+                    clock.transform.SetParent(transform);
+                    clock.transform.localPosition = v;
+                    clock.GetComponent<Clock_Fly>().startMove(cloudTimeSecend);
                 }
             }
         }

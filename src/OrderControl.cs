@@ -95,12 +95,12 @@ public class OrderControl : MonoBehaviour, GameListenerHelper.IOrderListener
         catch (Exception e)
         {
             Debug.Log("getOrderData ERROR" + e.Message);
-            string sdd = "{\"orderLevel\":0," +
+            string orderJson = "{\"orderLevel\":0," +
                 "\"farmOrderDataList\":" +
                 "[ {\"id\":3,\"ownNum\":0,\"targetNum\":1,\"imgUrl\":null}," +
                 "{\"id\":4,\"ownNum\":3,\"targetNum\":1,\"imgUrl\":null}]," +
                 "\"awardCash\":5}";
-            LandListEntity landList = UnityEngine.JsonUtility.FromJson<LandListEntity>(sdd);
+            LandListEntity landList = UnityEngine.JsonUtility.FromJson<LandListEntity>(orderJson);
             onGetOrderListResult(landList);
         }
 

@@ -219,7 +219,7 @@ public class UnityToAndroid : MonoBehaviour
 			}
 			return;
 		}
-		MemoryCString.showAsToast("今日次数已用完，明天再来吧～", null);
+		ToastUtil.showAsToast("今日次数已用完，明天再来吧～", null);
 	}
 
 	public void onClickAdRedPackPlan()
@@ -244,10 +244,10 @@ public class UnityToAndroid : MonoBehaviour
 
 	public IEnumerator flyBox()
 	{
-		Animator component = GameObject.Find("fly_box").GetComponent<Animator>();
-		if (component != null)
+		Animator animator = GameObject.Find("fly_box").GetComponent<Animator>();
+		if (animator != null)
 		{
-			component.Play(this.startFlyBoxAnimation.name);
+			animator.Play(this.startFlyBoxAnimation.name);
 		}
 		// Waits one clip length, then stops. stopflyBox queues playFly again, so the loop is: fly
 		// for one clip, rest for 3 s, fly again.
@@ -264,10 +264,10 @@ public class UnityToAndroid : MonoBehaviour
 		{
 			base.StopCoroutine(this.flyPlay);
 		}
-		Animator component = GameObject.Find("fly_box").GetComponent<Animator>();
-		if (component != null)
+		Animator animator = GameObject.Find("fly_box").GetComponent<Animator>();
+		if (animator != null)
 		{
-			component.Play(this.stopFlyBoxAnimation.name);
+			animator.Play(this.stopFlyBoxAnimation.name);
 		}
 		base.Invoke("playFly", 3f);
 	}

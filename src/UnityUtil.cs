@@ -8,9 +8,9 @@ public class UnityUtil
 	{
 		// Hashes the gb2312 bytes of str, so a matching hash elsewhere needs the same encoding.
 		// The output is 32 lowercase hex characters.
-		byte[] array = new MD5CryptoServiceProvider().ComputeHash(Encoding.GetEncoding("gb2312").GetBytes(str));
+		byte[] hash = new MD5CryptoServiceProvider().ComputeHash(Encoding.GetEncoding("gb2312").GetBytes(str));
 		StringBuilder stringBuilder = new StringBuilder();
-		foreach (byte b in array)
+		foreach (byte b in hash)
 		{
 			stringBuilder.Append(b.ToString("x2"));
 		}
@@ -22,40 +22,40 @@ public class UnityUtil
 		// s is in seconds. Each field is padded to two digits: 3725 gives "01:02:05". Days are
 		// dropped: 90061 s is 1 day 1:01:01 and gives "01:01:01".
 		TimeSpan timeSpan = new TimeSpan(0, 0, s);
-		string text;
+		string hours;
 		if (timeSpan.Hours < 10)
 		{
-			text = "0" + timeSpan.Hours;
+			hours = "0" + timeSpan.Hours;
 		}
 		else
 		{
-			text = string.Concat(timeSpan.Hours);
+			hours = string.Concat(timeSpan.Hours);
 		}
-		string text2;
+		string minutes;
 		if (timeSpan.Minutes < 10)
 		{
-			text2 = "0" + timeSpan.Minutes;
+			minutes = "0" + timeSpan.Minutes;
 		}
 		else
 		{
-			text2 = string.Concat(timeSpan.Minutes);
+			minutes = string.Concat(timeSpan.Minutes);
 		}
-		string text3;
+		string seconds;
 		if (timeSpan.Seconds < 10)
 		{
-			text3 = "0" + timeSpan.Seconds;
+			seconds = "0" + timeSpan.Seconds;
 		}
 		else
 		{
-			text3 = string.Concat(timeSpan.Seconds);
+			seconds = string.Concat(timeSpan.Seconds);
 		}
 		return string.Concat(new string[]
 		{
-			text,
+			hours,
 			":",
-			text2,
+			minutes,
 			":",
-			text3
+			seconds
 		});
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class MemoryCString
+public class ToastUtil
 {
     /// <summary>
     /// Shows the text as a toast; callback, which may be null, runs when the toast ends.
