@@ -394,8 +394,7 @@ public class DialogControl : MonoBehaviour, GameListenerHelper.IDialogListener
     {
         dialog.SetActive(true);
         get_box.SetActive(true);
-        int boxnum2 = GameObject.Find("TitleView").GetComponent<TitleControl>().getBoxNum;
-        boxnum.text = "每天晚上0点重置视频次数(剩余" + boxnum2 + "次)";
+        boxnum.text = "每天晚上0点重置视频次数(剩余" + GameObject.Find("TitleView").GetComponent<TitleControl>().getBoxNum + "次)";
 
         //友盟埋点
         GameObject.Find("GameManager").GetComponent<UnityToAndroid>().onEventUtil("show_flyBox_dialog", "飞行宝箱弹窗");

@@ -229,7 +229,7 @@ public class LandControl : MonoBehaviour {
         {
             Destroy(acceleratedWater);
         }
-        acceleratedWater = Instantiate(acceleratedWaterObj, acceleratedWaterParentObj.transform.position, Quaternion.identity) as GameObject;
+        acceleratedWater = Instantiate(acceleratedWaterObj, acceleratedWaterParentObj.transform.position, Quaternion.identity);
         acceleratedWater.transform.parent = acceleratedWaterParentObj.transform;
         yield return new WaitForSeconds(1.5f);
         Destroy(acceleratedWater);
@@ -244,7 +244,7 @@ public class LandControl : MonoBehaviour {
         {
             Destroy(getGoodsSpr);
         }
-        getGoodsSpr = Instantiate(getGoodsObj, getGoodsParentObj.transform.position, Quaternion.identity) as GameObject;
+        getGoodsSpr = Instantiate(getGoodsObj, getGoodsParentObj.transform.position, Quaternion.identity);
         getGoodsSpr.transform.SetParent(getGoodsParentObj.transform);
         getGoodsSpr.GetComponent<WareItem>().setFruitType(fruit_id);
         getGoodsSpr.GetComponent<WareItem>().setGoodsData(coinNum);

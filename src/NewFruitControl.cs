@@ -388,7 +388,7 @@ public class NewFruitControl : MonoBehaviour
             //展示加速剂
             if (jiasujiTimeSecend > 0) {
                 Vector3 v = new Vector3(0,0,-20);
-                GameObject clock = Instantiate(flyClock,v,Quaternion.identity) as GameObject;
+                GameObject clock = Instantiate(flyClock,v,Quaternion.identity);
                 clock.transform.SetParent(transform);
                 clock.transform.localPosition = v;
                 clock.GetComponent<Clock_Fly>().startMove(jiasujiTimeSecend);
@@ -402,7 +402,7 @@ public class NewFruitControl : MonoBehaviour
                 if (cloudTimeSecend > 0)
                 {
                     Vector3 v = new Vector3(0, 0, -20);
-                    GameObject clock = Instantiate(flyClock, v, Quaternion.identity) as GameObject;
+                    GameObject clock = Instantiate(flyClock, v, Quaternion.identity);
                     clock.transform.SetParent(transform);
                     clock.transform.localPosition = v;
                     clock.GetComponent<Clock_Fly>().startMove(cloudTimeSecend);

@@ -150,9 +150,9 @@ public class Order_item : MonoBehaviour
         else
         {
             orderNumTv.text = "<color=#DB3D3D>" + ownNum + "</color><color=#B9622A>/" + targetNum + "</color>";
-            orderProGray.fillAmount = (float)(1);
-            orderProGreed.fillAmount = (float)(0);
-            orderProRed.fillAmount = (float)(ownNum) /( targetNum);
+            orderProGray.fillAmount = 1f;
+            orderProGreed.fillAmount = 0f;
+            orderProRed.fillAmount = (float)ownNum / targetNum;
         }
     }
 
@@ -160,6 +160,6 @@ public class Order_item : MonoBehaviour
     {
         orderNameDialogTv.text = name;
         orderNumDialogTv.text = ownNum+"/"+ targetNum;
-        orderProDialogGreed.fillAmount = (float)(ownNum) / (targetNum);
+        orderProDialogGreed.fillAmount = (float)ownNum / targetNum;
     }
 }
