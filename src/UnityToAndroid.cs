@@ -21,8 +21,8 @@ public class UnityToAndroid : MonoBehaviour
 
 	private void Start()
 	{
-		// -1 is SleepTimeout.NeverSleep, so the screen stays on for as long as the game runs.
-		Screen.sleepTimeout = -1;
+		// The screen stays on for as long as the game runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		this.guideOverPlayPlyBox();
 	}
 
